@@ -30,7 +30,7 @@ namespace IS.DaldeNia.BLL.Exam
         /// </summary>
         protected override SortingValue DefaultSortGetAll()
         {
-            return new SortingValue("Name", OrderType.Ascending);
+            return new SortingValue("Name", OrderType.Asc);
         }
     }
 }

@@ -1,0 +1,9 @@
+namespace IS.DaldeNia.DAL.Exam
+{
+    /// <summary>
+    /// DAO экзаменов экзаменуемых для веб-формы
+    /// </summary>
+    public interface IExamineeExamWebDAO
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace IS.DaldeNia.Platform.Common.Const
+{
+    /// <summary>
+    /// Тип сообщения проверки
+    /// </summary>
+    public enum MessageType
+    {
+        Error
+    }
+}

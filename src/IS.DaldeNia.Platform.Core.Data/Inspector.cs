@@ -1,0 +1,16 @@
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace IS.DaldeNia.Platform.Core.Data
+{
+    /// <summary>
+    /// Инспектор
+    /// </summary>
+    public class Inspector
+    {
+        public long Id { get; set; }
+        public string Name { get; set; }
+        public long? Inspectorate_Id { get; set; }
+        [ForeignKey(nameof(Inspectorate_Id))]
+        public Inspectorate Inspectorate { get; set; }
+    }
+}
