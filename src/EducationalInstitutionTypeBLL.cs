@@ -24,11 +24,11 @@ namespace IS.DaldeNia.BLL.Exam
         }
 
         /// <summary>
-        /// Type lists default to descending order by name.
+        /// Type lists default to ascending order by name.
         /// </summary>
         protected override SortingValue DefaultSortGetAll()
         {
-            return new SortingValue("Name", OrderType.Desc);
+            return new SortingValue("Name", OrderType.Asc);
         }
     }
 }

@@ -193,9 +193,9 @@ namespace IS.DaldeNia.BLL.Exam
                             result.Item.Number ??
                             (examineeDAO.GetMaxNumber(result.Item.ExamClient_Id.Value) + 1);
 
-                        // A new numeric password is generated on every preparation, including when
-                        // an existing examinee is saved again.
-                        result.Item.Password = ExamGeneratePasswordService.GeneratePassword(new Random(), true);
+                        // An existing password is kept; a new numeric one is generated only when there
+                        // is none.
+                        result.Item.Password = String.IsNullOrEmpty(result.Item.Password) ? ExamGeneratePasswordService.GeneratePassword(new Random(), true) : result.Item.Password;
                         
                         var examClientDAO = GetDAOFactory().GetDAO<Exam_ExamClientDAO, IAbstractDAO<Exam_ExamClient>>();
                         // ReSharper disable once PossibleInvalidOperationException

@@ -273,7 +273,7 @@ namespace IS.DaldeNia.BLL.Exam
                 string login_temp = "";
                 // Peels digits off the end one at a time. Each is prepended to login_temp, so
                 // their original order is kept.
-                while(int.TryParse(examClientName.Substring(examClientName.Length - 1, 1), out examClientNameInt))
+                while(examClientName.Length > 0 && int.TryParse(examClientName.Substring(examClientName.Length - 1, 1), out examClientNameInt))
                 {
                     login_temp = examClientName.Substring(examClientName.Length - 1, 1) + login_temp;
                     examClientName = examClientName.Substring(0, examClientName.Length - 1);

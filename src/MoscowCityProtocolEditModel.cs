@@ -13,8 +13,8 @@ namespace IS.DaldeNia.BLL.Exam
     public class MoscowCityProtocolEditModel:IProtocolEditFactory
     {
         /// <summary>
-        /// Protocol model for Moscow city: same prefill as the Tula model, but without ExamPlace or
-        /// InspectorFIO, and categories come from statement flags.
+        /// Protocol model for Moscow city: same prefill as the Tula model, but without ExamPlace,
+        /// and categories come from statement flags.
         /// </summary>
         private IExamDAO _examDAO;
         private IExam_ExamClientDAO _exam_ExamClientDAO;
@@ -35,6 +35,7 @@ namespace IS.DaldeNia.BLL.Exam
         {
             item.Inspectorate_Id = inspectorate_Id;
             item.InspectorateName = inspectorateName;
+            item.InspectorFIO = inspectorFIO;
             item.InspectorPost = inspectorPost;
             item.Inspector_Id = inspector_Id;
             item.ProtocolDate = DateTime.Now;

@@ -35,5 +35,18 @@ namespace IS.DaldeNia.BLL.Exam.Tests
                 Assert.Equal(new[] { "Диплом 42" }, stored.EducationDocuments.Select(x => x.Type + " " + x.Number));
             }
         }
+
+        [Fact]
+        public void EditKeepsPassword()
+        {
+            long clientId = AddClient("School", MainInspector.Inspectorate_Id);
+            ExamineeBLL examineeBLL = new ExamineeBLL(Rights(MainInspector), uow);
+            long id = examineeBLL.Save(new Examinee { ExamClient_Id = clientId, FirstName = "Петров", Name = "Пётр" }, ExecuteType.Add, Posted("none", 0)).Id;
+            Examinee stored = examineeBLL.GetById(id);
+            string password = stored.Password;
+
+            Assert.Empty(examineeBLL.Save(stored, ExecuteType.Edit, Posted("none", 0)).Errors);
+            Assert.Equal(password, examineeBLL.GetById(id).Password);
+        }
     }
 }
