@@ -19,6 +19,6 @@ namespace IS.DaldeNia.Core.Data
         public DateTime? IssueDate { get; set; }
         public string Categories { get; set; }
         public string Qualification { get; set; }
-        public bool IsActive { get; set; }
+        public bool IsActive { get; set; } = true;
     }
 }
