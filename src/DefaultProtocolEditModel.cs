@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using IS.DaldeNia.Core.Data;
 using IS.DaldeNia.DAL.Exam;
 using IS.DaldeNia.Platform.DAL.Common;
@@ -61,15 +62,13 @@ namespace IS.DaldeNia.BLL.Exam
 
                     string categories = document.Categories;
 
-                    int indexAI = categories.IndexOf("AI");
-                    if (indexAI != -1 && (categories.Length == indexAI + 2 || categories.Substring(indexAI + 2, 1) != "I" && categories.Substring(indexAI + 2, 1) != "V"))
+                    if (Regex.IsMatch(categories, "AI(?![IV])"))
                     {
                         if (!result.Contains(1))
                             result.Add(1);
                     }
 
-                    int indexAII = categories.IndexOf("AII");
-                    if (indexAII != -1 && (categories.Length == indexAII + 3 || categories.Substring(indexAII + 3, 1) != "I"))
+                    if (Regex.IsMatch(categories, "AII(?!I)"))
                     {
                         if (!result.Contains(7))
                             result.Add(7);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using IS.DaldeNia.Core.Data;
 using IS.DaldeNia.DAL.Exam;
 using IS.DaldeNia.Platform.DAL.Common;
@@ -71,19 +72,14 @@ namespace IS.DaldeNia.BLL.Exam
                     {
                         // Categories is plain text searched by substring, and each id is added at
                         // most once across all documents.
-                        if (ePGUEducationDocument.Categories.IndexOf("AI") != -1)
-                            if (ePGUEducationDocument.Categories.Length == ePGUEducationDocument.Categories.IndexOf("AI") + 2 ||
-                                (ePGUEducationDocument.Categories.Substring(ePGUEducationDocument.Categories.IndexOf("AI") + 2, 1) != "I" &&
-                                    ePGUEducationDocument.Categories.Substring(ePGUEducationDocument.Categories.IndexOf("AI") + 2, 1) != "V"))
-                                if (!result.Contains(1))
-                                    result.Add(1);
-                        // "AII" counts only when it is not the start of "AIII": "AII C" gives 7,
-                        // "AIII" gives 8 only.
-                        if (ePGUEducationDocument.Categories.IndexOf("AII") != -1)
-                            if (ePGUEducationDocument.Categories.Length == ePGUEducationDocument.Categories.IndexOf("AII") + 3 ||
-                                ePGUEducationDocument.Categories.Substring(ePGUEducationDocument.Categories.IndexOf("AII") + 3, 1) != "I")
-                                if (!result.Contains(7))
-                                    result.Add(7);
+                        if (Regex.IsMatch(ePGUEducationDocument.Categories, "AI(?![IV])"))
+                            if (!result.Contains(1))
+                                result.Add(1);
+                        // Any "AII" that is not the start of "AIII" counts: "AII C" gives 7,
+                        // "AIII" gives 8 only, "AIII AII" both.
+                        if (Regex.IsMatch(ePGUEducationDocument.Categories, "AII(?!I)"))
+                            if (!result.Contains(7))
+                                result.Add(7);
                         if (ePGUEducationDocument.Categories.IndexOf("AIII") != -1)
                             if (!result.Contains(8))
                                 result.Add(8);
