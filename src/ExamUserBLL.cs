@@ -39,9 +39,7 @@ namespace IS.DaldeNia.BLL.Exam
         protected override IAbstractGetAllDAO GetAllDAO()
         {
             // Lists are read from the view DAO, while single-item CRUD uses Exam_UserDAO.
-            IAbstractGetAllDAO dao = this.GetDAOFactory().GetDAO<Exam_UserViewNewDAO, IAbstractGetAllDAO>();
-
-            return dao;
+            return this.GetDAOFactory().GetDAO<Exam_UserViewNewDAO, IAbstractGetAllDAO>();
         }
 
         protected override SortingValue DefaultSortGetAll()
@@ -69,9 +67,7 @@ namespace IS.DaldeNia.BLL.Exam
 
         public override IAbstractDAO<Exam_User> GetCRUDDAO()
         {
-            IAbstractDAO<Exam_User> dao = this.GetDAOFactory().GetDAO<Exam_UserDAO, IS.DaldeNia.Platform.DAL.Common.IAbstractDAO<Exam_User>>();
-
-            return dao;
+            return this.GetDAOFactory().GetDAO<Exam_UserDAO, IS.DaldeNia.Platform.DAL.Common.IAbstractDAO<Exam_User>>();
         }
 
         protected override IGetItemForCreateStrategyFactory<Exam_User> GetCreateItemStrategyFactory(IS.DaldeNia.Platform.BLL.CreateItemStrategy.CreateParamTypes.Interface.ICreateParam param)

@@ -58,9 +58,7 @@ namespace IS.DaldeNia.BLL.Exam
 
         public override IAbstractDAO<IS.DaldeNia.Core.Data.Exam_ExamClient> GetCRUDDAO()
         {
-            IAbstractDAO<IS.DaldeNia.Core.Data.Exam_ExamClient> dao = this.GetDAOFactory().GetDAO<Exam_ExamClientDAO, IAbstractDAO<IS.DaldeNia.Core.Data.Exam_ExamClient>>();
-
-            return dao;
+            return this.GetDAOFactory().GetDAO<Exam_ExamClientDAO, IAbstractDAO<IS.DaldeNia.Core.Data.Exam_ExamClient>>();
         }
 
         /// <summary>
@@ -79,9 +77,7 @@ namespace IS.DaldeNia.BLL.Exam
 
         protected override IAbstractGetAllDAO GetAllDAO()
         {
-            IAbstractGetAllDAO dao = this.GetDAOFactory().GetDAO<Exam_ExamClientDAO, IAbstractGetAllDAO>();
-
-            return dao;
+            return this.GetDAOFactory().GetDAO<Exam_ExamClientDAO, IAbstractGetAllDAO>();
         }
 
         protected override BaseQueryParam SetDefaultValuesBaseQueryParamForGetAll(BaseQueryParam param)

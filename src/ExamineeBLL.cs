@@ -50,10 +50,10 @@ namespace IS.DaldeNia.BLL.Exam
                 // Code 0 marks the main inspectorate here, unlike the IsMain flag used for
                 // institutions.
                 examineeParam.IsMain = CurrentUserInspectorate.Code == 0;
-                ((ExamineeQueryParam) param).IsCustomExamModule = new ExamDisplayFormSettingsFactory(Convert.ToByte(CurrentUserInspectorate.RegionCode))
+                examineeParam.IsCustomExamModule = new ExamDisplayFormSettingsFactory(Convert.ToByte(CurrentUserInspectorate.RegionCode))
                     .GetDisplayFormSettings().IsCustomExamModule.IsUsed;
 
-                ((ExamineeQueryParam) param).Inspector_Id = CurrentUserInspector.Id;
+                examineeParam.Inspector_Id = CurrentUserInspector.Id;
             }
             else
             {
@@ -148,8 +148,7 @@ namespace IS.DaldeNia.BLL.Exam
         /// </summary>
         protected virtual IAbstractCRUDBLL<ExamineeEducationDocument, ExamineeEducationDocumentQueryParam> GetExamineeEducationDocumentBLL()
         {
-            var result = new ExamineeEducationDocumentBLL(_userRights, uow) { IsChangeWithoutSave = true, IsDeleteWithoutSave = true };
-            return result;
+            return new ExamineeEducationDocumentBLL(_userRights, uow) { IsChangeWithoutSave = true, IsDeleteWithoutSave = true };
         }
 
         /// <summary>
@@ -220,7 +219,7 @@ namespace IS.DaldeNia.BLL.Exam
                         }
                                 
                         // The group is looked up from the institution.
-                        result.Item.Group_Id = examineeDAO.GetGroupGOSTEHNADZOR((long)result.Item.ExamClient_Id);
+                        result.Item.Group_Id = examineeDAO.GetGroupGOSTEHNADZOR(result.Item.ExamClient_Id.Value);
                     }
                 }
 	        }

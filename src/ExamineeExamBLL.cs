@@ -370,7 +370,7 @@ namespace IS.DaldeNia.BLL.Exam
         public List<ExamineeExam> GetListListExamineeExam(IS.DaldeNia.Core.Data.Exam exam)
         {
             if (exam == null)
-                throw new ApplicationException("Не передан параметр exam для печати"); ;
+                throw new ApplicationException("Не передан параметр exam для печати");
 
             return GetByExamOrIntitution(exam.Id, exam.Institution_Id, exam.Institution_Guid);
         }

@@ -46,7 +46,7 @@ namespace IS.DaldeNia.BLL.Exam
             if (inspector_Id.HasValue)
             {
                 Exam_ExamClient examClient = _exam_ExamClientDAO.GetForInspector(inspector_Id.Value, isMain).OrderBy(x => x.FullName).FirstOrDefault();
-                item.ExamClient_Id = examClient == null ? (long?)null : examClient.Id;
+                item.ExamClient_Id = examClient == null ? null : examClient.Id;
             }
             return item;
         }
