@@ -89,13 +89,13 @@ namespace IS.DaldeNia.BLL.Exam
                 throw new Exception("Параметры не являются типом Exam_ExamClientQueryParam");
             }
 
-            IS.DaldeNia.Core.Data.Infrastructure.ParamQuery.Exam.Exam_ExamClientQueryParam personQueryParam = param as IS.DaldeNia.Core.Data.Infrastructure.ParamQuery.Exam.Exam_ExamClientQueryParam;
+            IS.DaldeNia.Core.Data.Infrastructure.ParamQuery.Exam.Exam_ExamClientQueryParam examClientQueryParam = param as IS.DaldeNia.Core.Data.Infrastructure.ParamQuery.Exam.Exam_ExamClientQueryParam;
 
             //Если запрос делается не по инспектору, устанавливаем параметры
-            if (!personQueryParam.IsByInspector)
+            if (!examClientQueryParam.IsByInspector)
             {
-                personQueryParam.InspectorateCode = this.CurrentUserInspectorate.Code;
-                personQueryParam.Inspector_Id = this.CurrentUserInspector.Id;
+                examClientQueryParam.InspectorateCode = this.CurrentUserInspectorate.Code;
+                examClientQueryParam.Inspector_Id = this.CurrentUserInspector.Id;
             }
 
             return base.SetDefaultValuesBaseQueryParamForGetAll(param);

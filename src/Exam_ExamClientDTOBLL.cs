@@ -24,26 +24,26 @@ namespace IS.DaldeNia.BLL.Exam
         {
             // Only these five fields are copied; every other property of the domain object keeps
             // its default value.
-            Exam_ExamClient tmp = new Exam_ExamClient();
-            tmp.Id = item.Id;
-            tmp.Name = item.Name;
-            tmp.FullName = item.FullName;
-            tmp.Address = item.Address;
-            tmp.Inn = item.Inn;
+            Exam_ExamClient examClient = new Exam_ExamClient();
+            examClient.Id = item.Id;
+            examClient.Name = item.Name;
+            examClient.FullName = item.FullName;
+            examClient.Address = item.Address;
+            examClient.Inn = item.Inn;
 
-            return tmp;
+            return examClient;
         }
 
         public override Exam_ExamClientDTO MappingToDTO(Exam_ExamClient item)
         {
-            Exam_ExamClientDTO tmp = new Exam_ExamClientDTO();
-            tmp.Id = item.Id;
-            tmp.Name = item.Name;
-            tmp.FullName = item.FullName;
-            tmp.Address = item.Address;
-            tmp.Inn = item.Inn;
+            Exam_ExamClientDTO dto = new Exam_ExamClientDTO();
+            dto.Id = item.Id;
+            dto.Name = item.Name;
+            dto.FullName = item.FullName;
+            dto.Address = item.Address;
+            dto.Inn = item.Inn;
 
-            return tmp;
+            return dto;
         }
 
 

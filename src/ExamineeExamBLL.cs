@@ -349,11 +349,11 @@ namespace IS.DaldeNia.BLL.Exam
         /// Combines examinee exams linked to the exam with those linked to its institution.
         /// Duplicates are removed by Id, and the first occurrence wins, exam-linked ones first.
         /// </summary>
-        private List<ExamineeExam> GetByExamOrIntitution(long examId, long? institutionExam_Id, Guid? InstitutionGuid)
+        private List<ExamineeExam> GetByExamOrInstitution(long examId, long? institutionExam_Id, Guid? institutionGuid)
         {
             List<ExamineeExam> listEE = new List<ExamineeExam>();
             List<ExamineeExam> listEEExam = examineeExamDAO.GetExamineeExamByExamId(examId);
-            List<ExamineeExam> listEEInstitution = examineeExamDAO.GetExamineeExamByInstitutionId(institutionExam_Id, InstitutionGuid);
+            List<ExamineeExam> listEEInstitution = examineeExamDAO.GetExamineeExamByInstitutionId(institutionExam_Id, institutionGuid);
             // AddRange changes the list returned by the DAO, not a new copy.
             listEEExam.AddRange(listEEInstitution);
             foreach (var ee in listEEExam)
@@ -372,7 +372,7 @@ namespace IS.DaldeNia.BLL.Exam
             if (exam == null)
                 throw new ApplicationException("Не передан параметр exam для печати");
 
-            return GetByExamOrIntitution(exam.Id, exam.Institution_Id, exam.Institution_Guid);
+            return GetByExamOrInstitution(exam.Id, exam.Institution_Id, exam.Institution_Guid);
         }
     }
 }

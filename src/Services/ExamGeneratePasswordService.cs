@@ -13,7 +13,7 @@ namespace IS.DaldeNia.BLL.Exam.Services
         public static String GeneratePassword(Random rand, bool isNumeric)
         {
             String pool = isNumeric ? "0123456789" : "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789"; // NOTE: When we set IsNumeric=true then password should contain only digits and length is 8
-            String TempPass = "";
+            String password = "";
             using (var rng = RandomNumberGenerator.Create())
             {
                 var buffer = new byte[4];
@@ -22,11 +22,11 @@ namespace IS.DaldeNia.BLL.Exam.Services
                     rng.GetBytes(buffer);
                     // Each character takes the 32-bit value modulo the pool size, e.g. 4000000007
                     // % 10 gives '7'.
-                    TempPass += pool[(int)(BitConverter.ToUInt32(buffer, 0) % (uint)pool.Length)];
+                    password += pool[(int)(BitConverter.ToUInt32(buffer, 0) % (uint)pool.Length)];
                 }
-                while (TempPass.Length < 8);
+                while (password.Length < 8);
             }
-            return TempPass;
+            return password;
         }
     }
 }
